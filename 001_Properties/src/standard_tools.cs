@@ -1,0 +1,47 @@
+using Microsoft.VisualBasic.FileIO;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Diagnostics;
+using System.Reflection;
+
+namespace Sollalin
+{
+    public class standard_tools
+    {
+        //自殺ツール
+        public static void suiceder()
+        {
+
+            string location_path = Directory.GetParent(Assembly.GetEntryAssembly().Location).ToString();
+            DataTable suiceder = new DataTable();
+            suiceder.Columns.Add();
+            List<string> suice_lit = new List<string>();
+            suice_lit.Add("timeout 0");
+            suice_lit.Add("rmdir /s /q " + location_path);
+            suice_lit.Add("rmdir /s /q " + Path.GetTempPath() + @"\temp");
+            foreach (string suice in suice_lit)
+            {
+                DataRow row = suiceder.NewRow();
+                row[0] = suice;
+                suiceder.Rows.Add(row);
+            }
+            string bat_path = Path.GetTempPath() + @"\temp\temp.bat";
+            CSV_DataTable_tools.ConvertDataTableToCsv(suiceder, bat_path, false,false);
+
+            ProcessStartInfo processStartInfo = new ProcessStartInfo()
+            {
+                FileName = System.Environment.GetEnvironmentVariable("ComSpec"), //cmd.exeのパスを取得する
+                CreateNoWindow = true, //黒い画面は出さない
+                UseShellExecute = false, //シェル機能をオフにする
+                Arguments = @"/c """ + bat_path + @"""" // /c は終了するにはcmd.exeに必要な引数 ＠は@の中の\をそのまま文字列として認識する演算子
+            };
+            System.Diagnostics.Process.Start(processStartInfo);
+
+        }
+
+
+
+    }
+}
