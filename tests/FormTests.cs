@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Deployer = STL_Deployer.STL_Deployer;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public class FormTests
+    {
+        //中心化前の頂点。2つの面
+        static readonly double[][] Vertices =
+        {
+            new[] { 4.5, 1, -0.5 }, new[] { 1, 0, 1.0 }, new[] { 3.5, -2.25, 1.5 },
+            new[] { 2, -3, 1.5 }, new[] { 5, -0.5, 0 }, new[] { 4, 0.5, 0.75 },
+        };
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        //フォームを開き、ユーザーと同じく入力・選択して変換ボタンを押す
+        static string[] Convert(string input, string format, string axis, string mode)
+        {
+            using (Deployer form = new Deployer())
+            {
+                form.Show();
+                Find<RadioButton>(form, format).Checked = true;
+                Find<RadioButton>(form, axis).Checked = true;
+                Find<RadioButton>(form, mode).Checked = true;
+                Find<TextBox>(form, "Input_txt").Text = input;
+
+                bool message_closed = false;
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        open.Close();
+                        message_closed = true;
+                    }
+                };
+                timer.Start();
+                Find<Button>(form, "button1").PerformClick();
+                timer.Stop();
+                Assert.True(message_closed);
+                return File.ReadAllLines(Find<TextBox>(form, "Output_txt").Text);
+            }
+        }
+
+        static double[] Centre()
+        {
+            return Enumerable.Range(0, 3).Select(i => (Vertices.Max(v => v[i]) + Vertices.Min(v => v[i])) / 2.0).ToArray();
+        }
+
+        //出力のvertex行をexpectedと比べる
+        static void AssertVertices(string[] output, Func<double, double, double, double[]> expected)
+        {
+            double[] c = Centre();
+            double[][] got = output.Where(l => l.StartsWith("vertex")).Select(l => l.Split(' ').Skip(1).Select(double.Parse).ToArray()).ToArray();
+            Assert.Equal(Vertices.Length, got.Length);
+            for (int i = 0; i < Vertices.Length; i++)
+            {
+                double[] want = expected(Vertices[i][0] - c[0], Vertices[i][1] - c[1], Vertices[i][2] - c[2]);
+                for (int k = 0; k < 3; k++)
+                    Assert.Equal(want[k], got[i][k], 9);
+            }
+        }
+
+        static string Temp(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void Form_opens_with_its_icon()
+        {
+            using (Deployer form = new Deployer())
+            {
+                form.Show();
+                Assert.True(form.Visible);
+                Assert.IsType<System.Drawing.Icon>(new ComponentResourceManager(typeof(Deployer)).GetObject("$this.Icon"));
+            }
+        }
+
+        [Fact]
+        public void Ascii_stl_is_deployed_around_z()
+        {
+            string input = Temp("mesh.stl");
+            List<string> lines = new List<string> { "solid mesh" };
+            for (int f = 0; f < 2; f++)
+            {
+                lines.Add("  facet normal 0 0 1");
+                lines.Add("    outer loop");
+                for (int v = 0; v < 3; v++)
+                    lines.Add("      vertex " + string.Join(" ", Vertices[f * 3 + v]));
+                lines.Add("    endloop");
+                lines.Add("  endfacet");
+            }
+            lines.Add("endsolid mesh");
+            File.WriteAllLines(input, lines);
+
+            string[] output = Convert(input, "Input_Ascii", "Z_axis", "Deply");
+
+            Assert.Equal(2, output.Count(l => l == "facet normal 1 0 0"));
+            AssertVertices(output, (x, y, z) =>
+            {
+                double r = Math.Sqrt(x * x + y * y);
+                return new[] { 0.0, r * Math.Sign(y) * Math.Acos(x / r), z };
+            });
+        }
+
+        [Fact]
+        public void Binary_stl_is_turned_to_r_theta_z_around_x()
+        {
+            string input = Temp("mesh.stl");
+            using (BinaryWriter writer = new BinaryWriter(File.Create(input)))
+            {
+                writer.Write(new byte[80]);
+                writer.Write(2u);
+                for (int f = 0; f < 2; f++)
+                {
+                    foreach (float n in new float[] { 0, 0, 1 })
+                        writer.Write(n);
+                    for (int v = 0; v < 3; v++)
+                        foreach (double p in Vertices[f * 3 + v])
+                            writer.Write((float)p);
+                    writer.Write((ushort)0);
+                }
+            }
+
+            string[] output = Convert(input, "Input_binaly", "X_axis", "R_theta_Z_trans");
+
+            Assert.Equal(2, output.Count(l => l == "facet normal 0 1 0"));
+            AssertVertices(output, (x, y, z) =>
+            {
+                double r = Math.Sqrt(z * z + y * y);
+                return new[] { x, r * Math.Sign(z) * Math.Acos(y / r), r };
+            });
+        }
+    }
+}
