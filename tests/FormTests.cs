@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Deployer = STL_Deployer.STL_Deployer;
@@ -50,7 +51,7 @@ namespace Tests
                 Find<Button>(form, "button1").PerformClick();
                 timer.Stop();
                 Assert.True(message_closed);
-                return File.ReadAllLines(Find<TextBox>(form, "Output_txt").Text);
+                return File.ReadAllLines(Path.Combine(Path.GetDirectoryName(input), "mesh_deployed.stl"));
             }
         }
 
@@ -89,6 +90,47 @@ namespace Tests
                 Assert.True(form.Visible);
                 Assert.IsType<System.Drawing.Icon>(new ComponentResourceManager(typeof(Deployer)).GetObject("$this.Icon"));
             }
+        }
+
+        [Fact]
+        public void Output_path_is_suggested_in_the_input_folder()
+        {
+            using (Deployer form = new Deployer())
+            {
+                string dir = Path.GetDirectoryName(Temp("band.stl"));
+                Find<TextBox>(form, "Input_txt").Text = Path.Combine(dir, "band.stl");
+                Assert.Equal(Path.Combine(dir, "band_deployed.stl"), Find<TextBox>(form, "Output_txt").Text);
+                Find<TextBox>(form, "Input_txt").Text = Path.Combine(dir, "PART.STL");
+                Assert.Equal(Path.Combine(dir, "PART_deployed.stl"), Find<TextBox>(form, "Output_txt").Text);
+            }
+        }
+
+        [Fact]
+        public void Dropped_file_lands_in_the_input_box()
+        {
+            using (Deployer form = new Deployer())
+            {
+                TextBox input_txt = Find<TextBox>(form, "Input_txt");
+                string path = Temp("drop.stl");
+                DataObject files = new DataObject(DataFormats.FileDrop, new[] { path });
+
+                DragEventArgs enter = new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                Raise(form, "Input_txt_DragEnter", input_txt, enter);
+                Assert.Equal(DragDropEffects.Copy, enter.Effect);
+                DragEventArgs text = new DragEventArgs(new DataObject(DataFormats.Text, "drop.stl"), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy);
+                Raise(form, "Input_txt_DragEnter", input_txt, text);
+                Assert.Equal(DragDropEffects.None, text.Effect);
+
+                Raise(form, "Input_txt_DragDrop", input_txt, new DragEventArgs(files, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal(path, input_txt.Text);
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(path), "drop_deployed.stl"), Find<TextBox>(form, "Output_txt").Text);
+            }
+        }
+
+        //フォームの非公開イベントハンドラを呼ぶ
+        static void Raise(Deployer form, string handler, object sender, DragEventArgs e)
+        {
+            typeof(Deployer).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender, e });
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace STL_Deployer
 
         private void Input_txt_TextChanged(object sender, EventArgs e)
         {
-            string Output=Path.GetDirectoryName(Input_txt.Text)+@"\"+Regex.Replace(Path.GetFileName(Input_txt.Text),@"\.STL$", @"_deployed.stl",RegexOptions.IgnoreCase);
+            string Output=Path.GetDirectoryName(Input_txt.Text)+Path.DirectorySeparatorChar+Regex.Replace(Path.GetFileName(Input_txt.Text),@"\.STL$", @"_deployed.stl",RegexOptions.IgnoreCase);
             Output_txt.Text = Output;
         }
 
