@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -19,7 +20,7 @@ namespace Tests
             DataTable table = new DataTable();
             table.Columns.Add("part");
             table.Columns.Add("size");
-            table.Rows.Add("bolt", "5");
+            table.Rows.Add("a,b", "\"x\"");
             table.Rows.Add("nut", "3");
 
             string with_header = Temp("with_header.csv");
@@ -32,7 +33,8 @@ namespace Tests
             CSV_DataTable_tools.ConvertDataTableToCsv(table, no_header, false, false);
             read = CSV_DataTable_tools.csv_to_datatable(no_header, false);
             Assert.Equal(2, read.Rows.Count);
-            Assert.Equal(new object[] { "bolt", "5" }, read.Rows[0].ItemArray);
+            //1行目も後の行と同じくエスケープを戻す
+            Assert.Equal(new object[] { "a,b", "x" }, read.Rows[0].ItemArray);
             Assert.Equal(new object[] { "nut", "3" }, read.Rows[1].ItemArray);
         }
 
@@ -51,6 +53,59 @@ namespace Tests
             tables = excel_to_DataTable_tools.excel_to_DataTableCollection(path, false);
             Assert.Equal(3, tables["parts"].Rows.Count);
             Assert.Equal("part", tables["parts"].Rows[0][0]);
+        }
+
+        [Fact]
+        public void Mahalanobis_distance_uses_the_inverse_of_the_population_covariance()
+        {
+            DataTable line = Table(new[] { 1.0 }, new[] { 2.0 }, new[] { 3.0 }, new[] { 4.0 }, new[] { 5.0 });
+            Assert.Equal(3 / Math.Sqrt(2), vector_func.Mahalanobis_distance_calc(line, Table(new[] { 6.0 })), 6);
+
+            DataTable plane = Table(new[] { 1.0, 2 }, new[] { 2.0, 1 }, new[] { 3.0, 4 }, new[] { 4.0, 3 }, new[] { 5.0, 5 });
+            Assert.Equal(3.374743, vector_func.Mahalanobis_distance_calc(plane, Table(new[] { 4.0, 1 })), 6);
+        }
+
+        [Fact]
+        public void Determinant_is_expanded_by_cofactors()
+        {
+            Assert.Equal(-14, vector_func.Determinant_expansion(Table(new[] { 3.0, 8 }, new[] { 4.0, 6 })));
+            Assert.Equal(0, vector_func.Determinant_expansion(Table(new[] { 2.0, 0, 1 }, new[] { 1.0, 3, 2 }, new[] { 1.0, 1, 1 })));
+            Assert.Equal(-59, vector_func.Determinant_expansion(Table(new[] { 2.0, 1, 3 }, new[] { 0.0, 4, 1 }, new[] { 5.0, 2, 0 })));
+        }
+
+        [Fact]
+        public void Sigmoid_is_the_logistic_function()
+        {
+            Assert.Equal(0.5, vector_func.Sigmoid(0));
+            Assert.Equal(0.880797, vector_func.Sigmoid(2), 6);
+        }
+
+        [Fact]
+        public void Debug_writer_names_the_class_and_method()
+        {
+            TextWriter console = Console.Out;
+            StringWriter written = new StringWriter();
+            Console.SetOut(written);
+            try
+            {
+                new debugging_tool().now_func_writter();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Sollalin.debugging_tool now_func_writter", written.ToString());
+        }
+
+        //行ごとの数値から表を作る
+        static DataTable Table(params double[][] rows)
+        {
+            DataTable table = new DataTable();
+            foreach (double cell in rows[0])
+                table.Columns.Add();
+            foreach (double[] row in rows)
+                table.Rows.Add(row.Cast<object>().ToArray());
+            return table;
         }
     }
 }

@@ -263,7 +263,7 @@ namespace Sollalin
                 ret_tbl.Rows.Add(ret_tbl.NewRow());
                 for (int i = 0; i < first_line.Count(); i++)
                 {
-                    ret_tbl.Rows[0][i] = first_line[i];
+                    ret_tbl.Rows[0][i] = first_line[i].Replace("\a", "\r\n").Replace("\b", ",").Replace("\"","");
                 }
             }
             #endregion

@@ -23,6 +23,8 @@ namespace Sollalin
             //システム時刻の呼出し
             DateTime dt = DateTime.Now;
 
+            Console.WriteLine(filename + " " + fullname + " " + methodName + " " + dt.ToString());
+
         }
         #endregion
     }

@@ -284,7 +284,7 @@ namespace Sollalin
                     value_list.Add(value3);
                 }
 
-                double ave_value1 = value_list.Average() / value_list.Count;
+                double ave_value1 = value_list.Average();
                 return ave_value1;
             }
 
@@ -299,7 +299,12 @@ namespace Sollalin
                 {
                     for (int col = 0; col < ret_tbl.Columns.Count; col++)
                     {
-                        double dtr_double = double.Parse(ret_tbl.Rows[row][col].ToString());
+                        //余因子行列の転置を行列式で割る　1x1は1/a
+                        double dtr_double = 1;
+                        if (ret_tbl.Rows.Count > 1)
+                        {
+                            dtr_double = Math.Pow(-1, row + col) * Determinant_expansion(Submatrix(input_tbl, col, row));
+                        }
                         ret_tbl.Rows[row][col] = dtr_double / determinant;
                     }
                 }
@@ -387,7 +392,8 @@ namespace Sollalin
 
                         DataTable Sub_tbl = Submatrix(input_tbl, row_num, 0);
                         
-                        double act_value = (int)Math.Pow(-1, row_num % 2) * Determinant_expansion(Sub_tbl);
+                        double pivot = double.Parse(input_tbl.Rows[row_num][0].ToString());
+                        double act_value = (int)Math.Pow(-1, row_num % 2) * pivot * Determinant_expansion(Sub_tbl);
 
                         ret_value_1.Add(act_value);
 
@@ -408,22 +414,10 @@ namespace Sollalin
         {
             DataTable ret_tbl = input_tbl.Copy();
 
-            double determinant = double.Parse(ret_tbl.Rows[row_num][col_num].ToString());
             //行列matrix[i][j]の要素matrix[i][j]に対応する小行列を取得する
             ret_tbl.Columns.RemoveAt(col_num);
             ret_tbl.Rows.RemoveAt(row_num);
 
-            #region 中身のシンプル化,逆ならばわかるがここで中身を調整することで係数を取り除ける
-            for (int col = 0; col < ret_tbl.Columns.Count; col++)
-            {
-                for (int row = 0; row < ret_tbl.Rows.Count; row++)
-                {
-                    double ret_tbl_double_value = double.Parse(ret_tbl.Rows[row][col].ToString());
-                    ret_tbl.Rows[row][col] = ret_tbl_double_value * determinant;
-                }
-            }
-
-            #endregion
             return ret_tbl;
         }
         #endregion
@@ -541,7 +535,7 @@ namespace Sollalin
         //シグモイド関数
         public static double Sigmoid(double value)
         {
-            double ret_value = 1/ (1 + (Math.Exp(-1)* Math.Exp(1) * value));
+            double ret_value = 1/ (1 + Math.Exp(-1 * value));
 
             return ret_value;
         }
