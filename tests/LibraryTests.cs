@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Sollalin;
 using Xunit;
 
@@ -95,6 +96,24 @@ namespace Tests
                 Console.SetOut(console);
             }
             Assert.Contains("Sollalin.debugging_tool now_func_writter", written.ToString());
+        }
+
+        [Fact]
+        public void Suiceder_writes_a_batch_file_removing_the_program_folder()
+        {
+            string comspec = Environment.GetEnvironmentVariable("ComSpec");
+            Environment.SetEnvironmentVariable("ComSpec", "/bin/true");
+            try
+            {
+                standard_tools.suiceder();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ComSpec", comspec);
+            }
+            string folder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+            Assert.Equal("timeout 0\r\nrmdir /s /q " + folder + "\r\nrmdir /s /q " + Path.GetTempPath() + @"\temp" + "\r\n",
+                File.ReadAllText(Path.GetTempPath() + @"\temp\temp.bat"));
         }
 
         //行ごとの数値から表を作る
