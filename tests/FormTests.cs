@@ -74,13 +74,6 @@ namespace Tests
             }
         }
 
-        static string Temp(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
-
         [Fact]
         public void Form_opens_with_its_icon()
         {
@@ -97,7 +90,7 @@ namespace Tests
         {
             using (Deployer form = new Deployer())
             {
-                string dir = Path.GetDirectoryName(Temp("band.stl"));
+                string dir = Path.GetDirectoryName(LibraryTests.Temp("band.stl"));
                 Find<TextBox>(form, "Input_txt").Text = Path.Combine(dir, "band.stl");
                 Assert.Equal(Path.Combine(dir, "band_deployed.stl"), Find<TextBox>(form, "Output_txt").Text);
                 Find<TextBox>(form, "Input_txt").Text = Path.Combine(dir, "PART.STL");
@@ -111,7 +104,7 @@ namespace Tests
             using (Deployer form = new Deployer())
             {
                 TextBox input_txt = Find<TextBox>(form, "Input_txt");
-                string path = Temp("drop.stl");
+                string path = LibraryTests.Temp("drop.stl");
                 DataObject files = new DataObject(DataFormats.FileDrop, new[] { path });
 
                 DragEventArgs enter = new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
@@ -136,7 +129,7 @@ namespace Tests
         [Fact]
         public void Ascii_stl_is_deployed_around_z()
         {
-            string input = Temp("mesh.stl");
+            string input = LibraryTests.Temp("mesh.stl");
             List<string> lines = new List<string> { "solid mesh" };
             for (int f = 0; f < 2; f++)
             {
@@ -163,7 +156,7 @@ namespace Tests
         [Fact]
         public void Binary_stl_is_turned_to_r_theta_z_around_x()
         {
-            string input = Temp("mesh.stl");
+            string input = LibraryTests.Temp("mesh.stl");
             using (BinaryWriter writer = new BinaryWriter(File.Create(input)))
             {
                 writer.Write(new byte[80]);

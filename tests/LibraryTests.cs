@@ -12,9 +12,12 @@ namespace Tests
 {
     public class LibraryTests
     {
-        static string Temp(string name)
+        //新しい一時フォルダの中のファイルパス
+        internal static string Temp(string name)
         {
-            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), name);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, name);
         }
 
         [Fact]
