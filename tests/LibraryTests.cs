@@ -117,8 +117,8 @@ namespace Tests
                 Environment.SetEnvironmentVariable("ComSpec", comspec);
             }
             string folder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            Assert.Equal("timeout 0\r\nrmdir /s /q " + folder + "\r\nrmdir /s /q " + Path.GetTempPath() + @"\temp" + "\r\n",
-                File.ReadAllText(Path.GetTempPath() + @"\temp\temp.bat"));
+            Assert.Equal(new[] { "timeout 0", "rmdir /s /q \"" + folder + "\"", "rmdir /s /q \"" + Path.GetTempPath() + @"\temp""" },
+                File.ReadAllLines(Path.GetTempPath() + @"\temp\temp.bat"));
         }
 
         static DataTable Parts()

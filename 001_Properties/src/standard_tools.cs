@@ -19,8 +19,8 @@ namespace Sollalin
             suiceder.Columns.Add();
             List<string> suice_lit = new List<string>();
             suice_lit.Add("timeout 0");
-            suice_lit.Add("rmdir /s /q " + location_path);
-            suice_lit.Add("rmdir /s /q " + Path.GetTempPath() + @"\temp");
+            suice_lit.Add("rmdir /s /q \"" + location_path + "\"");
+            suice_lit.Add("rmdir /s /q \"" + Path.GetTempPath() + @"\temp""");
             foreach (string suice in suice_lit)
             {
                 DataRow row = suiceder.NewRow();
@@ -28,7 +28,9 @@ namespace Sollalin
                 suiceder.Rows.Add(row);
             }
             string bat_path = Path.GetTempPath() + @"\temp\temp.bat";
-            CSV_DataTable_tools.ConvertDataTableToCsv(suiceder, bat_path, false,false);
+            //パスを囲む「"」がCSVとして囲み直されないよう、行をそのまま書き出す
+            Directory.CreateDirectory(Path.GetDirectoryName(bat_path));
+            File.WriteAllLines(bat_path, suice_lit, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
             ProcessStartInfo processStartInfo = new ProcessStartInfo()
             {
