@@ -14,11 +14,11 @@ namespace Tests
 {
     public class FormTests
     {
-        //中心化前の頂点。2つの面
+        //中心化前の頂点。2つの面。中心化後にX軸上・Z軸上の頂点と、角度πの頂点を含む
         static readonly double[][] Vertices =
         {
-            new[] { 4.5, 1, -0.5 }, new[] { 1, 0, 1.0 }, new[] { 3.5, -2.25, 1.5 },
-            new[] { 2, -3, 1.5 }, new[] { 5, -0.5, 0 }, new[] { 4, 0.5, 0.75 },
+            new[] { 4.5, 1, -0.5 }, new[] { 1, -1, 1.0 }, new[] { 3.5, -1, 0.5 },
+            new[] { 2, -3, 1.5 }, new[] { 5, -2, 0.5 }, new[] { 3, -1, 0.75 },
         };
 
         static T Find<T>(Form form, string name) where T : Control
@@ -149,7 +149,7 @@ namespace Tests
             AssertVertices(output, (x, y, z) =>
             {
                 double r = Math.Sqrt(x * x + y * y);
-                return new[] { 0.0, r * Math.Sign(y) * Math.Acos(x / r), z };
+                return new[] { 0.0, r == 0 ? 0 : r * (y < 0 ? -1 : 1) * Math.Acos(x / r), z };
             });
         }
 
@@ -163,7 +163,7 @@ namespace Tests
                 writer.Write(2u);
                 for (int f = 0; f < 2; f++)
                 {
-                    foreach (float n in new float[] { 0, 0, 1 })
+                    foreach (float n in new float[] { 1, 0, 0 })
                         writer.Write(n);
                     for (int v = 0; v < 3; v++)
                         foreach (double p in Vertices[f * 3 + v])
@@ -174,11 +174,11 @@ namespace Tests
 
             string[] output = Convert(input, "Input_binaly", "X_axis", "R_theta_Z_trans");
 
-            Assert.Equal(2, output.Count(l => l == "facet normal 0 1 0"));
+            Assert.Equal(2, output.Count(l => l == "facet normal 0 0 1"));
             AssertVertices(output, (x, y, z) =>
             {
                 double r = Math.Sqrt(z * z + y * y);
-                return new[] { x, r * Math.Sign(z) * Math.Acos(y / r), r };
+                return new[] { x, r == 0 ? 0 : r * (z < 0 ? -1 : 1) * Math.Acos(y / r), r };
             });
         }
     }

@@ -263,21 +263,21 @@ namespace STL_Deployer
                         {
                             if (axis == "Z")
                             {
-                                theta = r * Math.Sign(y_pos_old) * Math.Acos(x_pos_old / r);
+                                theta = r * (y_pos_old < 0 ? -1 : 1) * Math.Acos(x_pos_old / r);
                                 x_pos2 = r;
                                 y_pos2 = theta;
                                 z_pos2 = z_pos_old;
                             }
                             else if (axis == "X")
                             {
-                                theta = r * Math.Sign(z_pos_old) * Math.Acos(y_pos_old / r);
+                                theta = r * (z_pos_old < 0 ? -1 : 1) * Math.Acos(y_pos_old / r);
                                 x_pos2 = x_pos_old;
                                 y_pos2 = theta;
                                 z_pos2 = r;
 
                             }else if (axis == "Y")
                             {
-                                theta = r * Math.Sign(x_pos_old) * Math.Acos(z_pos_old / r);
+                                theta = r * (x_pos_old < 0 ? -1 : 1) * Math.Acos(z_pos_old / r);
                                 x_pos2 = theta;
                                 y_pos2 = y_pos_old;
                                 z_pos2 = r;
@@ -294,21 +294,21 @@ namespace STL_Deployer
 
                             if (axis == "Z")
                             {
-                                theta = Math.Sign(y_pos_old) * Math.Acos(x_pos_old / r);
+                                theta = (y_pos_old < 0 ? -1 : 1) * Math.Acos(x_pos_old / r);
                                 x_pos2 = 0;
                                 y_pos2 = r * theta;
                                 z_pos2 = z_pos_old;
                             }
                             else if (axis == "X")
                             {
-                               theta = Math.Sign(z_pos_old) * Math.Acos(y_pos_old / r);
+                               theta = (z_pos_old < 0 ? -1 : 1) * Math.Acos(y_pos_old / r);
                                x_pos2 = x_pos_old;
                                y_pos2 = r * theta;
                                z_pos2 = 0;
                             }
                             else if (axis == "Y")
                             {
-                                theta =Math.Sign(x_pos_old) * Math.Acos(z_pos_old / r);
+                                theta =(x_pos_old < 0 ? -1 : 1) * Math.Acos(z_pos_old / r);
                                 x_pos2 = r * theta;
                                 y_pos2 = y_pos_old;
                                 z_pos2 = 0;
@@ -323,6 +323,10 @@ namespace STL_Deployer
                     else
                     {
                         theta = 0;
+                        //軸上の頂点は軸方向の座標だけを残す
+                        if (axis == "Z") z_pos2 = z_pos_old;
+                        if (axis == "X") x_pos2 = x_pos_old;
+                        if (axis == "Y") y_pos2 = y_pos_old;
                     }
 
                     x_pos3 = x_pos2;
@@ -336,7 +340,7 @@ namespace STL_Deployer
                 }else if (oldstr.IndexOf("facet normal") >= 0)
                 {
                     if (axis == "Z") RepStr_clm = "facet normal 1 0 0";
-                    if (axis == "X") RepStr_clm = "facet normal 0 1 0";
+                    if (axis == "X") RepStr_clm = "facet normal 0 0 1";
                     if (axis == "Y") RepStr_clm = "facet normal 0 0 1";
   
 
