@@ -15,18 +15,10 @@ namespace Sollalin
         {
 
             string location_path = Directory.GetParent(Assembly.GetEntryAssembly().Location).ToString();
-            DataTable suiceder = new DataTable();
-            suiceder.Columns.Add();
             List<string> suice_lit = new List<string>();
             suice_lit.Add("timeout 0");
             suice_lit.Add("rmdir /s /q \"" + location_path + "\"");
             suice_lit.Add("rmdir /s /q \"" + Path.GetTempPath() + @"\temp""");
-            foreach (string suice in suice_lit)
-            {
-                DataRow row = suiceder.NewRow();
-                row[0] = suice;
-                suiceder.Rows.Add(row);
-            }
             string bat_path = Path.GetTempPath() + @"\temp\temp.bat";
             //パスを囲む「"」がCSVとして囲み直されないよう、行をそのまま書き出す
             Directory.CreateDirectory(Path.GetDirectoryName(bat_path));
