@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using Sollalin;
@@ -46,17 +45,14 @@ namespace STL_Deployer
         {
 
         }
-        private static Encoding utf8Encoding = Encoding.UTF8;
 
         private string LoadBinaryFile(string filePath)
         {
             FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            string strShiftJISFile = null;
-
-            strShiftJISFile = GetText(fileStream);
+            string stl_text = GetText(fileStream);
 
             fileStream.Close();
-            return strShiftJISFile;
+            return stl_text;
         }
 
         private string GetText(FileStream fileStream)
@@ -67,11 +63,10 @@ namespace STL_Deployer
             int str_num=0;
 
             int skip_count = 0;
-            string[] File_list = new string[(int)Filelen/2+1];
+            string[] str_list = new string[(int)Filelen/2+1];
             string ret_str = string.Empty;
 
-            Decoder utf8Decoder = utf8Encoding.GetDecoder();
-            byte[] teisu = new byte[80];
+            byte[] buffer = new byte[80];
             while (fileStream.Position < fileStream.Length)        {
 
                 int Trans_length = 0;
@@ -99,13 +94,9 @@ namespace STL_Deployer
                     Trans_length = 80;
                 }
 
-                int numBytesRead = fileStream.Read(teisu, 0, Trans_length);
-                // Allocate a character array that will receive the decoded bytes.
-                int numChars = utf8Decoder.GetCharCount(teisu, 0, numBytesRead);
-                Char[] chars = new Char[numChars];
-                numChars = utf8Decoder.GetChars(teisu, 0, numBytesRead, chars, 0);
+                fileStream.Read(buffer, 0, Trans_length);
 
-                string str_tmp = BitConverter.ToString(teisu,0,Trans_length);
+                string str_tmp = BitConverter.ToString(buffer,0,Trans_length);
  
 
                 if(0 <= skip_count  && skip_count <= 12)
@@ -133,11 +124,8 @@ namespace STL_Deployer
 
                 if (str_num >= 2 && Trans_length == 4 )
                 {
-                    string str_tmp_retu="";
-                    float outnum = BitConverter.ToSingle(teisu, 0);
-                    
-                    str_tmp_retu = " "+ outnum.ToString();
-                    str_tmp = str_tmp+ str_tmp_retu;
+                    float outnum = BitConverter.ToSingle(buffer, 0);
+                    str_tmp = str_tmp + " " + outnum.ToString();
                 }
 
                 this.progressBar1.Value = str_num;
@@ -153,16 +141,16 @@ namespace STL_Deployer
                     str_tmp = str_tmp + "                endloop"+ "\n" + "               endfacet" + "\n";
                 }
                 
-                File_list[str_num] = str_tmp;
+                str_list[str_num] = str_tmp;
 
 
                 str_num++;
             }
 
-            File_list[0] = "solid Visualization Toolkit generated SLA File" + "\n";
+            str_list[0] = "solid Visualization Toolkit generated SLA File" + "\n";
   
 
-            ret_str = string.Join("", File_list);
+            ret_str = string.Join("", str_list);
             ret_str = ret_str + "endsolid";
 
             return ret_str;
@@ -178,22 +166,22 @@ namespace STL_Deployer
 
 
             string filepath = Input_txt.Text;
-            DataTable Data_arr = new DataTable();
+            DataTable Data_tbl = new DataTable();
 
             this.progressBar1.Maximum = 10;
             this.progressBar1.Minimum = 0;
             this.progressBar1.Value = 1;
-            if (Input_Ascii.Checked) Data_arr = CSV_DataTable_tools.csv_to_datatable(filepath, false);
+            if (Input_Ascii.Checked) Data_tbl = CSV_DataTable_tools.csv_to_datatable(filepath, false);
 
             if (Input_binaly.Checked)
             {
-                string tmp_tes = LoadBinaryFile(filepath);
-                string[] tmp_arr = tmp_tes.Split('\n');
-                Data_arr.Columns.Add();
-                foreach(string a in tmp_arr) {
-                    DataRow row = Data_arr.NewRow();
-                    row[0] = a;
-                    Data_arr.Rows.Add(row);
+                string stl_text = LoadBinaryFile(filepath);
+                string[] stl_lines = stl_text.Split('\n');
+                Data_tbl.Columns.Add();
+                foreach(string line in stl_lines) {
+                    DataRow row = Data_tbl.NewRow();
+                    row[0] = line;
+                    Data_tbl.Rows.Add(row);
                  }
             }
             this.progressBar1.Value = 4;
@@ -202,21 +190,21 @@ namespace STL_Deployer
             double max_x, min_x, max_y, min_y, max_z, min_z;
             double center_x, center_y, center_z;
 
-            max_x = get_XYZ_min_max(Data_arr, "max_x");
-            min_x = get_XYZ_min_max(Data_arr, "min_x");
-            max_y = get_XYZ_min_max(Data_arr, "max_y");
-            min_y = get_XYZ_min_max(Data_arr, "min_y");
-            max_z = get_XYZ_min_max(Data_arr, "max_z");
-            min_z = get_XYZ_min_max(Data_arr, "min_z");
+            max_x = get_XYZ_min_max(Data_tbl, "max_x");
+            min_x = get_XYZ_min_max(Data_tbl, "min_x");
+            max_y = get_XYZ_min_max(Data_tbl, "max_y");
+            min_y = get_XYZ_min_max(Data_tbl, "min_y");
+            max_z = get_XYZ_min_max(Data_tbl, "max_z");
+            min_z = get_XYZ_min_max(Data_tbl, "min_z");
 
             center_x = (max_x + min_x) / 2.0;
             center_y = (max_y + min_y) / 2.0;
             center_z = (max_z + min_z) / 2.0;
 
-            foreach (DataRow Ucen in Data_arr.Rows)
+            foreach (DataRow row in Data_tbl.Rows)
             {
                 bool flg = true;
-                string oldstr = Ucen[0].ToString();
+                string oldstr = row[0].ToString();
 
                 while (flg && oldstr.Length > 0)
                 {
@@ -233,8 +221,6 @@ namespace STL_Deployer
                 double x_pos_old = 0, y_pos_old = 0, z_pos_old = 0;
                 double r, theta,  x_pos2 = 0, y_pos2 = 0,z_pos2 = 0;
                 string RepStr_clm = "";
-                string[] Re_Outstr;
-                double x_pos3, y_pos3, z_pos3;
 
                 if (oldstr.IndexOf("vertex") >= 0) {
                     string[] xyz = oldstr.Split(' ');
@@ -329,13 +315,9 @@ namespace STL_Deployer
                         if (axis == "Y") y_pos2 = y_pos_old;
                     }
 
-                    x_pos3 = x_pos2;
-                    y_pos3 = y_pos2;
-                    z_pos3 = z_pos2;
-
-                    xyz[num_p - 3] = x_pos3.ToString();
-                    xyz[num_p - 2] =  y_pos3.ToString();
-                    xyz[num_p -1] = z_pos3.ToString();
+                    xyz[num_p - 3] = x_pos2.ToString();
+                    xyz[num_p - 2] =  y_pos2.ToString();
+                    xyz[num_p -1] = z_pos2.ToString();
                     RepStr_clm = string.Join(" ", xyz);
                 }else if (oldstr.IndexOf("facet normal") >= 0)
                 {
@@ -347,20 +329,20 @@ namespace STL_Deployer
                 }
                 else
                 {
-                    RepStr_clm = oldstr.ToString();
+                    RepStr_clm = oldstr;
                 }
 
 
-                Data_arr.Rows[Data_arr.Rows.IndexOf(Ucen)][0] = RepStr_clm;
+                row[0] = RepStr_clm;
 
             }
             this.progressBar1.Value = 9;
-            CSV_DataTable_tools.ConvertDataTableToCsv(Data_arr, this.Output_txt.Text, false, false);
+            CSV_DataTable_tools.ConvertDataTableToCsv(Data_tbl, this.Output_txt.Text, false, false);
             this.progressBar1.Value = 10;
             MessageBox.Show("変換ファイルを出力しました");
         }
 
-        private static double get_XYZ_min_max(DataTable Data_arr,string ret_type)
+        private static double get_XYZ_min_max(DataTable Data_tbl,string ret_type)
         {
             double max_x = double.MinValue, min_x = double.MaxValue;
             double max_y = double.MinValue, min_y = double.MaxValue;
@@ -368,19 +350,19 @@ namespace STL_Deployer
 
 
 
-            foreach (DataRow Ucen in Data_arr.Rows)
+            foreach (DataRow row in Data_tbl.Rows)
             {
 
-                string oldstr = Ucen[0].ToString();
+                string oldstr = row[0].ToString();
                 if (oldstr.IndexOf("vertex") >= 0)
                 {
                     double x_pos, y_pos, z_pos;
 
                     string[] xyz = oldstr.Split(' ');
                     int num_p = xyz.Length;
-                    x_pos = double.Parse(xyz[num_p - 3].ToString());
-                    y_pos = double.Parse(xyz[num_p - 2].ToString());
-                    z_pos = double.Parse(xyz[num_p - 1].ToString());
+                    x_pos = double.Parse(xyz[num_p - 3]);
+                    y_pos = double.Parse(xyz[num_p - 2]);
+                    z_pos = double.Parse(xyz[num_p - 1]);
 
                     if (x_pos > max_x) max_x = x_pos;
                     if (x_pos < min_x) min_x = x_pos;
