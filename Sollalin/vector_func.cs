@@ -21,7 +21,7 @@ namespace Sollalin
             //X型の次元を確認
             foreach (PropertyInfo prop in X.GetType().GetProperties())
             {
-                prop_name_list.Add(prop.Name.ToString());
+                prop_name_list.Add(prop.Name);
             }
 
             //X * Yを次元ごとに掛け算して、加算してく
@@ -57,7 +57,7 @@ namespace Sollalin
             //X型の次元を確認
             foreach (PropertyInfo prop in X.GetType().GetProperties())
             {
-                prop_name_list.Add(prop.Name.ToString());
+                prop_name_list.Add(prop.Name);
             }
             //X * Xを次元ごとに掛け算して、加算してく
             foreach (string prop_name in prop_name_list)
@@ -83,10 +83,9 @@ namespace Sollalin
             List<string> prop_name_list = new List<string>();
 
             //X型の次元を確認
-            X.GetType().GetProperties();
             foreach (PropertyInfo prop in X.GetType().GetProperties())
             {
-                prop_name_list.Add(prop.Name.ToString());
+                prop_name_list.Add(prop.Name);
             }
             //X - Yを次元ごとに引き算して、差の平方数を積算
             foreach (string prop_name in prop_name_list)
@@ -120,9 +119,9 @@ namespace Sollalin
             List<string> prop_name_list = new List<string>();
             foreach (PropertyInfo prop in vector_list[0].GetType().GetProperties())
             {
-                ret_tbl.Columns.Add(prop.Name.ToString());
+                ret_tbl.Columns.Add(prop.Name);
                 //プロパティの名前をしっかり記憶しておく
-                prop_name_list.Add(prop.Name.ToString());
+                prop_name_list.Add(prop.Name);
             }
 
             foreach (object obj in vector_list)
@@ -165,7 +164,7 @@ namespace Sollalin
             //列要素の作成 
             foreach (DataColumn colimuns in vector_list.Columns)
             {
-                string colimun_str = colimuns.ColumnName.ToString();
+                string colimun_str = colimuns.ColumnName;
                 ret_tbl.Columns.Add(colimun_str);
             }
 
@@ -233,14 +232,14 @@ namespace Sollalin
 
             foreach(DataColumn column in vector_group_average.Columns)
             {
-                string column_num = column.ColumnName;
-                vector_avergae_bias.Columns.Add(column_num);
+                string column_name = column.ColumnName;
+                vector_avergae_bias.Columns.Add(column_name);
                 double? A = null;
-                A = tryParse_null.tryParse_or_null(vector_group_average.Rows[0][column_num].ToString(), A);
+                A = tryParse_null.tryParse_or_null(vector_group_average.Rows[0][column_name].ToString(), A);
                 double? B = null;
-                B = tryParse_null.tryParse_or_null(vector_single.Rows[0][column_num].ToString(), B);
+                B = tryParse_null.tryParse_or_null(vector_single.Rows[0][column_name].ToString(), B);
 
-                add_row[column_num] = null_accept_arithmetic_operator.null_accept_subtraction(A, B);
+                add_row[column_name] = null_accept_arithmetic_operator.null_accept_subtraction(A, B);
             }
             vector_avergae_bias.Rows.Add(add_row);
 
@@ -252,10 +251,10 @@ namespace Sollalin
 
             foreach(DataColumn column in vector_avergae_bias.Columns)
             {
-                string column_num= column.ColumnName.ToString();
+                string column_name = column.ColumnName;
                 
                 DataRow Ttable_Row = vector_avergae_bias_T.NewRow();
-                Ttable_Row[0] = vector_avergae_bias.Rows[0][column_num];
+                Ttable_Row[0] = vector_avergae_bias.Rows[0][column_name];
                 vector_avergae_bias_T.Rows.Add(Ttable_Row);
 
             }
@@ -300,12 +299,12 @@ namespace Sollalin
                     for (int col = 0; col < ret_tbl.Columns.Count; col++)
                     {
                         //余因子行列の転置を行列式で割る　1x1は1/a
-                        double dtr_double = 1;
+                        double cofactor = 1;
                         if (ret_tbl.Rows.Count > 1)
                         {
-                            dtr_double = Math.Pow(-1, row + col) * Determinant_expansion(Submatrix(input_tbl, col, row));
+                            cofactor = Math.Pow(-1, row + col) * Determinant_expansion(Submatrix(input_tbl, col, row));
                         }
-                        ret_tbl.Rows[row][col] = dtr_double / determinant;
+                        ret_tbl.Rows[row][col] = cofactor / determinant;
                     }
                 }
                 return ret_tbl;
@@ -329,8 +328,6 @@ namespace Sollalin
             foreach (DataRow row in covariance_matrix.Rows)
             {
                 int row_num = covariance_matrix.Rows.IndexOf(row);
-
-                covariance_matrix.NewRow();
 
                 foreach (DataColumn column in covariance_matrix.Columns)
                 {
@@ -393,7 +390,7 @@ namespace Sollalin
                         DataTable Sub_tbl = Submatrix(input_tbl, row_num, 0);
                         
                         double pivot = double.Parse(input_tbl.Rows[row_num][0].ToString());
-                        double act_value = (int)Math.Pow(-1, row_num % 2) * pivot * Determinant_expansion(Sub_tbl);
+                        double act_value = Math.Pow(-1, row_num % 2) * pivot * Determinant_expansion(Sub_tbl);
 
                         ret_value_1.Add(act_value);
 
@@ -436,8 +433,7 @@ namespace Sollalin
             {
                 for (int row = 0; row < input_tbl.Rows.Count; row++)
                 {
-                    double double_double = double.Parse(input_tbl.Rows[row][col].ToString());
-                    ret_arr[row, col] = double_double;
+                    ret_arr[row, col] = double.Parse(input_tbl.Rows[row][col].ToString());
                 }
             }
             return ret_arr;
@@ -498,13 +494,13 @@ namespace Sollalin
             {
                 for (int row = 0; row < input_tbl.Rows.Count; row++)
                 {
-                    double? double_double = null;
-                    double_double = tryParse_null.tryParse_or_null(input_tbl.Rows[row][col].ToString(),double_double);
-                    if (double_double == null)
+                    double? value = null;
+                    value = tryParse_null.tryParse_or_null(input_tbl.Rows[row][col].ToString(),value);
+                    if (value == null)
                     {
-                        double_double = 0;
+                        value = 0;
                     }
-                    ret_arr[row] = (double)double_double;
+                    ret_arr[row] = (double)value;
                 }
             }
             return ret_arr;
