@@ -29,12 +29,12 @@ namespace Sollalin
             }
 
             //DTからレコードを作成
-            foreach(DataRow handle in X.Rows)
+            foreach(DataRow row in X.Rows)
             {
-                Z.Rows.Add(handle);
+                Z.Rows.Add(row);
             }
 
-            foreach(DataRow obj in Y.Rows)
+            foreach(DataRow row in Y.Rows)
             {
                 DataRow add_row = Z.NewRow();
                 foreach(DataColumn colimuns in Y.Columns)
@@ -233,7 +233,7 @@ namespace Sollalin
             TextFieldParser csv_reader = new TextFieldParser(csv_path, System.Text.Encoding.GetEncoding("Shift_JIS"));
             csv_reader.TextFieldType = FieldType.Delimited;//フィールド形式がデリミタ
             csv_reader.SetDelimiters(",");//コンマをセパレータとする
-            csv_reader.HasFieldsEnclosedInQuotes = true; ;//クォーテーションで囲まれるかも
+            csv_reader.HasFieldsEnclosedInQuotes = true;//クォーテーションで囲まれるかも
             csv_reader.TrimWhiteSpace = true;//余計な空白削除
 
             List<string> header_list = new List<string>();
@@ -242,7 +242,7 @@ namespace Sollalin
             if (check_header)
             {
                 //ヘッダー部と見なして文字列を入れる場合
-                foreach (string item in csv_reader.ReadLine().ToString().Split(','))
+                foreach (string item in csv_reader.ReadLine().Split(','))
                 {
                     string str = item.Replace("\a","\r\n");
                     str = str.Replace("\b", ",");
@@ -253,7 +253,7 @@ namespace Sollalin
             else
             {
                 //初回行はヘッダー部を生成　データ行は生成しない行の場合
-                string[] first_line = csv_reader.ReadLine().ToString().Split(',');
+                string[] first_line = csv_reader.ReadLine().Split(',');
                 foreach (string item in first_line)
                 {
                     ret_tbl.Columns.Add();
@@ -271,7 +271,7 @@ namespace Sollalin
             //csv_readerのコースは２回目以降に飛ばされる
             while (!csv_reader.EndOfData)
             {
-                string[] line = csv_reader.ReadLine().ToString().Split(',');
+                string[] line = csv_reader.ReadLine().Split(',');
 
                 int i = 0;
 
@@ -327,23 +327,23 @@ namespace Sollalin
             DataTable ret_tbl = new DataTable();
             
             //カラムの追記
-            foreach (DataGridViewColumn colname in input_dgv.Columns)
+            foreach (DataGridViewColumn column in input_dgv.Columns)
             {
-                string name = colname.Name.ToString();
+                string name = column.Name;
                 ret_tbl.Columns.Add(name);
             }
 
             //レコードの追記
-            foreach (DataGridViewRow rows in input_dgv.Rows)
+            foreach (DataGridViewRow row in input_dgv.Rows)
             {
                 DataRow add_row = ret_tbl.NewRow();
-                foreach (DataGridViewColumn colname in input_dgv.Columns)
+                foreach (DataGridViewColumn column in input_dgv.Columns)
                 {
-                    string name = colname.Name.ToString();
+                    string name = column.Name;
                     string value = "";
-                    if (rows.Cells[name].Value != null)
+                    if (row.Cells[name].Value != null)
                     {
-                        value = rows.Cells[name].Value.ToString();
+                        value = row.Cells[name].Value.ToString();
                     }
                     add_row[name] = value;
                 }

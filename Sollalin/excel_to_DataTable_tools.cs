@@ -9,8 +9,6 @@ namespace Sollalin
         //エクセルファイルを読み込み、DataSetをreturnする
         public static DataTableCollection excel_to_DataTableCollection(string file_path, bool check_header)
         {
-            FileInfo fi = new FileInfo(file_path);
-
             FileStream fst = new FileStream(file_path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
             //IExcelDataReaderを用いて読み込みを行う

@@ -1,7 +1,6 @@
 using Microsoft.VisualBasic.FileIO;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Diagnostics;
 using System.Reflection;
@@ -15,14 +14,14 @@ namespace Sollalin
         {
 
             string location_path = Directory.GetParent(Assembly.GetEntryAssembly().Location).ToString();
-            List<string> suice_lit = new List<string>();
-            suice_lit.Add("timeout 0");
-            suice_lit.Add("rmdir /s /q \"" + location_path + "\"");
-            suice_lit.Add("rmdir /s /q \"" + Path.GetTempPath() + @"\temp""");
+            List<string> bat_lines = new List<string>();
+            bat_lines.Add("timeout 0");
+            bat_lines.Add("rmdir /s /q \"" + location_path + "\"");
+            bat_lines.Add("rmdir /s /q \"" + Path.GetTempPath() + @"\temp""");
             string bat_path = Path.GetTempPath() + @"\temp\temp.bat";
             //パスを囲む「"」がCSVとして囲み直されないよう、行をそのまま書き出す
             Directory.CreateDirectory(Path.GetDirectoryName(bat_path));
-            File.WriteAllLines(bat_path, suice_lit, System.Text.Encoding.GetEncoding("Shift_JIS"));
+            File.WriteAllLines(bat_path, bat_lines, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
             ProcessStartInfo processStartInfo = new ProcessStartInfo()
             {
